@@ -109,6 +109,21 @@ namespace K3DVSAXLib
         int ActivateCompare(int nActivate);
     }
 
+    [ComImport, CoClass(typeof(K3DVSAXClass)), Guid("3425ECB1-46A5-44C7-903F-80C36A7061FA")]
+    public interface K3DVSAX : _DK3DVSAX, _DK3DVSAXEvents_Event
+    {
+    }
+
+    [ComEventInterface(typeof(_DK3DVSAXEvents), typeof(_DK3DVSAXEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    public interface _DK3DVSAXEvents_Event
+    {
+        event _DK3DVSAXEvents_OnSelectionChangedEventHandler OnSelectionChanged;
+        event _DK3DVSAXEvents_OnCustomContextMenuItemSelectedEventHandler OnCustomContextMenuItemSelected;
+        event _DK3DVSAXEvents_OnMeasurementFinishedEventHandler OnMeasurementFinished;
+        event _DK3DVSAXEvents_OnHeartbeatConnectionLostEventHandler OnHeartbeatConnectionLost;
+        event _DK3DVSAXEvents_OnHeartbeatExitEventHandler OnHeartbeatExit;
+    }
+
     [ComImport, Guid("66E2EF75-3885-47DA-A54A-A0E5F3687EE8"), InterfaceType((short) 2), TypeLibType(0x1000)]
     public interface _DK3DVSAXEvents
     {

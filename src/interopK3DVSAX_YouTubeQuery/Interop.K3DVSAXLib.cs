@@ -278,6 +278,16 @@ namespace K3DVSAXLib {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(62)]
         public virtual extern int ActivateCompare(int nActivate);
+        
+        public virtual extern event _DK3DVSAXEvents_OnSelectionChangedEventHandler OnSelectionChanged;
+        
+        public virtual extern event _DK3DVSAXEvents_OnCustomContextMenuItemSelectedEventHandler OnCustomContextMenuItemSelected;
+        
+        public virtual extern event _DK3DVSAXEvents_OnMeasurementFinishedEventHandler OnMeasurementFinished;
+        
+        public virtual extern event _DK3DVSAXEvents_OnHeartbeatConnectionLostEventHandler OnHeartbeatConnectionLost;
+        
+        public virtual extern event _DK3DVSAXEvents_OnHeartbeatExitEventHandler OnHeartbeatExit;
     }
 
     public enum PREFERRED_READING_MODE {
