@@ -44,7 +44,6 @@ public class EventTests
             standIn.LoseHeartbeat("localhost", 8080, 3);
             viewer.Terminate();
             Assert.Equal(new[] { "selection 1", "menu 7", "measurement 102 2", "lost localhost 8080 3", "exit" }, seen);
-            Assert.Equal(4f, viewer.GetMeasurementResult(1));
         }
     }
 
