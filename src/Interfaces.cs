@@ -3,7 +3,7 @@ namespace K3DVSAXLib
     using System;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("3425ECB1-46A5-44C7-903F-80C36A7061FA"), TypeLibType(0x1000), InterfaceType((short) 2)]
+    [ComImport, Guid("3425ECB1-46A5-44C7-903F-80C36A7061FA"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DK3DVSAX
     {
         [DispId(-552)]
@@ -114,7 +114,7 @@ namespace K3DVSAXLib
     {
     }
 
-    [ComEventInterface(typeof(_DK3DVSAXEvents), typeof(_DK3DVSAXEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    [ComEventInterface(typeof(_DK3DVSAXEvents), typeof(_DK3DVSAXEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface _DK3DVSAXEvents_Event
     {
         event _DK3DVSAXEvents_OnSelectionChangedEventHandler OnSelectionChanged;
@@ -124,7 +124,7 @@ namespace K3DVSAXLib
         event _DK3DVSAXEvents_OnHeartbeatExitEventHandler OnHeartbeatExit;
     }
 
-    [ComImport, Guid("66E2EF75-3885-47DA-A54A-A0E5F3687EE8"), InterfaceType((short) 2), TypeLibType(0x1000)]
+    [ComImport, Guid("66E2EF75-3885-47DA-A54A-A0E5F3687EE8"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DK3DVSAXEvents
     {
         [DispId(1)]
