@@ -57,24 +57,18 @@ namespace K3DVSAXLib
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-			Guid g;
-			g = new Guid(new byte[]{117,239,226,102,133,56,218,71,165,74,160,229,243,104,126,232});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+			Guid g = typeof(_DK3DVSAXEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_OnSelectionChanged(_DK3DVSAXEvents_OnSelectionChangedEventHandler h)
 		{
 			lock(this)
 			{
-				int dwCookie;
 				_DK3DVSAXEvents_SinkHelper sh;
 				if (m_ConnectionPoint == null) Init();
 				sh = new _DK3DVSAXEvents_SinkHelper();
-				dwCookie = 0;
-				m_ConnectionPoint.Advise(sh, out dwCookie);
-				sh.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(sh, out sh.m_dwCookie);
 				sh.m_OnSelectionChangedDelegate = (_DK3DVSAXEvents_OnSelectionChangedEventHandler) _DK3DVSAXEvents_OnSelectionChangedEventHandler.Combine(sh.m_OnSelectionChangedDelegate, h);
 				m_aEventSinkHelpers.Add(sh);
 			}
@@ -93,7 +87,7 @@ namespace K3DVSAXLib
 						do 
 						{
 							sh = (_DK3DVSAXEvents_SinkHelper) m_aEventSinkHelpers[i];
-							if (null != sh  &&  null != sh.m_OnSelectionChangedDelegate  &&  ((System.Delegate)(sh.m_OnSelectionChangedDelegate)).Equals(h))
+							if (null != sh  &&  null != sh.m_OnSelectionChangedDelegate  &&  sh.m_OnSelectionChangedDelegate.Equals(h))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(sh.m_dwCookie);
@@ -117,13 +111,10 @@ namespace K3DVSAXLib
 		{
 			lock(this)
 			{
-				int dwCookie;
 				_DK3DVSAXEvents_SinkHelper sh;
 				if (m_ConnectionPoint == null) Init();
 				sh = new _DK3DVSAXEvents_SinkHelper();
-				dwCookie = 0;
-				m_ConnectionPoint.Advise(sh, out dwCookie);
-				sh.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(sh, out sh.m_dwCookie);
 				sh.m_OnCustomContextMenuItemSelectedDelegate = (_DK3DVSAXEvents_OnCustomContextMenuItemSelectedEventHandler) _DK3DVSAXEvents_OnCustomContextMenuItemSelectedEventHandler.Combine(sh.m_OnCustomContextMenuItemSelectedDelegate, h);
 				m_aEventSinkHelpers.Add(sh);
 			}
@@ -142,7 +133,7 @@ namespace K3DVSAXLib
 						do 
 						{
 							sh = (_DK3DVSAXEvents_SinkHelper) m_aEventSinkHelpers[i];
-							if (null != sh  &&  null != sh.m_OnCustomContextMenuItemSelectedDelegate  &&  ((System.Delegate)(sh.m_OnCustomContextMenuItemSelectedDelegate)).Equals(h))
+							if (null != sh  &&  null != sh.m_OnCustomContextMenuItemSelectedDelegate  &&  sh.m_OnCustomContextMenuItemSelectedDelegate.Equals(h))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(sh.m_dwCookie);
@@ -166,13 +157,10 @@ namespace K3DVSAXLib
 		{
 			lock(this)
 			{
-				int dwCookie;
 				_DK3DVSAXEvents_SinkHelper sh;
 				if (m_ConnectionPoint == null) Init();
 				sh = new _DK3DVSAXEvents_SinkHelper();
-				dwCookie = 0;
-				m_ConnectionPoint.Advise(sh, out dwCookie);
-				sh.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(sh, out sh.m_dwCookie);
 				sh.m_OnMeasurementFinishedDelegate = (_DK3DVSAXEvents_OnMeasurementFinishedEventHandler) _DK3DVSAXEvents_OnMeasurementFinishedEventHandler.Combine(sh.m_OnMeasurementFinishedDelegate, h);
 				m_aEventSinkHelpers.Add(sh);
 			}
@@ -191,7 +179,7 @@ namespace K3DVSAXLib
 						do 
 						{
 							sh = (_DK3DVSAXEvents_SinkHelper) m_aEventSinkHelpers[i];
-							if (null != sh  &&  null != sh.m_OnMeasurementFinishedDelegate  &&  ((System.Delegate)(sh.m_OnMeasurementFinishedDelegate)).Equals(h))
+							if (null != sh  &&  null != sh.m_OnMeasurementFinishedDelegate  &&  sh.m_OnMeasurementFinishedDelegate.Equals(h))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(sh.m_dwCookie);
@@ -215,13 +203,10 @@ namespace K3DVSAXLib
 		{
 			lock(this)
 			{
-				int dwCookie;
 				_DK3DVSAXEvents_SinkHelper sh;
 				if (m_ConnectionPoint == null) Init();
 				sh = new _DK3DVSAXEvents_SinkHelper();
-				dwCookie = 0;
-				m_ConnectionPoint.Advise(sh, out dwCookie);
-				sh.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(sh, out sh.m_dwCookie);
 				sh.m_OnHeartbeatConnectionLostDelegate = (_DK3DVSAXEvents_OnHeartbeatConnectionLostEventHandler) _DK3DVSAXEvents_OnHeartbeatConnectionLostEventHandler.Combine(sh.m_OnHeartbeatConnectionLostDelegate, h);
 				m_aEventSinkHelpers.Add(sh);
 			}
@@ -240,7 +225,7 @@ namespace K3DVSAXLib
 						do 
 						{
 							sh = (_DK3DVSAXEvents_SinkHelper) m_aEventSinkHelpers[i];
-							if (null != sh  &&  null != sh.m_OnHeartbeatConnectionLostDelegate  &&  ((System.Delegate)(sh.m_OnHeartbeatConnectionLostDelegate)).Equals(h))
+							if (null != sh  &&  null != sh.m_OnHeartbeatConnectionLostDelegate  &&  sh.m_OnHeartbeatConnectionLostDelegate.Equals(h))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(sh.m_dwCookie);
@@ -264,13 +249,10 @@ namespace K3DVSAXLib
 		{
 			lock(this)
 			{
-				int dwCookie;
 				_DK3DVSAXEvents_SinkHelper sh;
 				if (m_ConnectionPoint == null) Init();
 				sh = new _DK3DVSAXEvents_SinkHelper();
-				dwCookie = 0;
-				m_ConnectionPoint.Advise(sh, out dwCookie);
-				sh.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(sh, out sh.m_dwCookie);
 				sh.m_OnHeartbeatExitDelegate = (_DK3DVSAXEvents_OnHeartbeatExitEventHandler) _DK3DVSAXEvents_OnHeartbeatExitEventHandler.Combine(sh.m_OnHeartbeatExitDelegate, h);
 				m_aEventSinkHelpers.Add(sh);
 			}
@@ -289,7 +271,7 @@ namespace K3DVSAXLib
 						do 
 						{
 							sh = (_DK3DVSAXEvents_SinkHelper) m_aEventSinkHelpers[i];
-							if (null != sh  &&  null != sh.m_OnHeartbeatExitDelegate  &&  ((System.Delegate)(sh.m_OnHeartbeatExitDelegate)).Equals(h))
+							if (null != sh  &&  null != sh.m_OnHeartbeatExitDelegate  &&  sh.m_OnHeartbeatExitDelegate.Equals(h))
 							{
 								m_aEventSinkHelpers.RemoveAt(i);
 								m_ConnectionPoint.Unadvise(sh.m_dwCookie);
