@@ -14,25 +14,25 @@ namespace K3DVSAXLib
 		public _DK3DVSAXEvents_OnHeartbeatConnectionLostEventHandler m_OnHeartbeatConnectionLostDelegate;
 		public _DK3DVSAXEvents_OnHeartbeatExitEventHandler m_OnHeartbeatExitDelegate;
 		public int m_dwCookie;
-		public void OnSelectionChanged(int a)
+		public void OnSelectionChanged(int NumSelected)
 		{
 			if (m_OnSelectionChangedDelegate != null)
-				m_OnSelectionChangedDelegate(a);
+				m_OnSelectionChangedDelegate(NumSelected);
 		}
-		public void OnCustomContextMenuItemSelected(int a)
+		public void OnCustomContextMenuItemSelected(int MenuItemId)
 		{
 			if (m_OnCustomContextMenuItemSelectedDelegate != null)
-				m_OnCustomContextMenuItemSelectedDelegate(a);
+				m_OnCustomContextMenuItemSelectedDelegate(MenuItemId);
 		}
-		public void OnMeasurementFinished(int a, uint b)
+		public void OnMeasurementFinished(int MeasurementType, uint NumFloats)
 		{
 			if (m_OnMeasurementFinishedDelegate != null)
-				m_OnMeasurementFinishedDelegate(a, b);
+				m_OnMeasurementFinishedDelegate(MeasurementType, NumFloats);
 		}
-		public void OnHeartbeatConnectionLost(string a, ushort b, ushort c)
+		public void OnHeartbeatConnectionLost(string sHost, ushort nPort, ushort nFailedHeartBeats)
 		{
 			if (m_OnHeartbeatConnectionLostDelegate != null)
-				m_OnHeartbeatConnectionLostDelegate(a, b, c);
+				m_OnHeartbeatConnectionLostDelegate(sHost, nPort, nFailedHeartBeats);
 		}
 		public void OnHeartbeatExit()
 		{
